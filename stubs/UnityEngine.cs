@@ -12,6 +12,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float fixedDeltaTime = 0.02f;
+		public static float deltaTime;
 	}
 
 	public static class Input

@@ -18,6 +18,9 @@ public class JobTests
 		Play("W", "W");
 		Near(0, Position.x);
 		Near(0.2f, Position.z);
+		Time.deltaTime = 0.01f;
+		Play("W", "W");
+		Near(0.3f, Position.z);
 	}
 
 	[Fact]

@@ -74,16 +74,16 @@ public class Walking : MonoBehaviour {
 			anim.SetBool ("Walking", walking);
 			
    			if (orientation == "forward") {
-				curLoc.z += 5 * Time.fixedDeltaTime;
+				curLoc.z += 5 * Time.deltaTime;
 			}
 			else if (orientation == "backward") {
-				curLoc.z -= 5 * Time.fixedDeltaTime;
+				curLoc.z -= 5 * Time.deltaTime;
 			}
 			else if (orientation == "right") {
-				curLoc.x += 5 * Time.fixedDeltaTime;
+				curLoc.x += 5 * Time.deltaTime;
 			}
 			else if (orientation == "left") {
-				curLoc.x -= 5 * Time.fixedDeltaTime;
+				curLoc.x -= 5 * Time.deltaTime;
 			}
 			
 		    transform.position = curLoc;
@@ -95,16 +95,16 @@ public class Walking : MonoBehaviour {
 			anim.SetBool ("Walking", walking);
 			
    			if (orientation == "forward") {
-				curLoc.z += 5 * Time.fixedDeltaTime;
+				curLoc.z += 5 * Time.deltaTime;
 			}
 			else if (orientation == "backward") {
-				curLoc.z -= 5 * Time.fixedDeltaTime;
+				curLoc.z -= 5 * Time.deltaTime;
 			}
 			else if (orientation == "right") {
-				curLoc.x += 5 * Time.fixedDeltaTime;
+				curLoc.x += 5 * Time.deltaTime;
 			}
 			else if (orientation == "left") {
-				curLoc.x -= 5 * Time.fixedDeltaTime;
+				curLoc.x -= 5 * Time.deltaTime;
 			}
 			
 		    transform.position = curLoc;
@@ -117,16 +117,16 @@ public class Walking : MonoBehaviour {
 			anim.SetBool ("Walking", walking);
 			
    			if (orientation == "forward") {
-				curLoc.z += 5 * Time.fixedDeltaTime;
+				curLoc.z += 5 * Time.deltaTime;
 			}
 			else if (orientation == "backward") {
-				curLoc.z -= 5 * Time.fixedDeltaTime;
+				curLoc.z -= 5 * Time.deltaTime;
 			}
 			else if (orientation == "right") {
-				curLoc.x += 5 * Time.fixedDeltaTime;
+				curLoc.x += 5 * Time.deltaTime;
 			}
 			else if (orientation == "left") {
-				curLoc.x -= 5 * Time.fixedDeltaTime;
+				curLoc.x -= 5 * Time.deltaTime;
 			}
 			
 		    transform.position = curLoc;
@@ -139,16 +139,16 @@ public class Walking : MonoBehaviour {
 			anim.SetBool ("Walking", walking);
 			
    			if (orientation == "forward") {
-				curLoc.z += 5 * Time.fixedDeltaTime;
+				curLoc.z += 5 * Time.deltaTime;
 			}
 			else if (orientation == "backward") {
-				curLoc.z -= 5 * Time.fixedDeltaTime;
+				curLoc.z -= 5 * Time.deltaTime;
 			}
 			else if (orientation == "right") {
-				curLoc.x += 5 * Time.fixedDeltaTime;
+				curLoc.x += 5 * Time.deltaTime;
 			}
 			else if (orientation == "left") {
-				curLoc.x -= 5 * Time.fixedDeltaTime;
+				curLoc.x -= 5 * Time.deltaTime;
 			}
 			
 		    transform.position = curLoc;
