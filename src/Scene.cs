@@ -15,7 +15,7 @@ public class Scene
 		camera.transform.position = new Vector3(0, 3, -6);
 		camera.AddComponent<CameraController>().target = player;
 		Input.SetKeys("");
-		Time.deltaTime = 0.02f;
+		Time.deltaTime = Time.fixedDeltaTime;
 	}
 
 	public void Play(string keys) => MonoBehaviour.PlayFrame(keys, player, camera);
