@@ -26,8 +26,8 @@ public class Scene
 		foreach (string keys in args)
 		{
 			scene.Play(keys);
-			Transform p = scene.player.transform, c = scene.camera.transform;
-			Console.WriteLine(FormattableString.Invariant($"{keys} player {p.position} yaw {p.eulerAngles.y:F2} walking {scene.anim.GetBool("Walking")} camera {c.position} {c.eulerAngles}"));
+			Transform player = scene.player.transform, camera = scene.camera.transform;
+			Console.WriteLine(FormattableString.Invariant($"{keys} player {player.position} yaw {player.eulerAngles.y:F2} walking {scene.anim.GetBool("Walking")} camera {camera.position} {camera.eulerAngles}"));
 		}
 	}
 }
