@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using N = System.Numerics;
+using Numerics = System.Numerics;
 
 namespace UnityEngine
 {
@@ -47,24 +47,24 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		N.Quaternion q;
+		Numerics.Quaternion value;
 
-		Quaternion(N.Quaternion q) => this.q = q;
+		Quaternion(Numerics.Quaternion value) => this.value = value;
 
-		public static Quaternion identity => new Quaternion(N.Quaternion.Identity);
+		public static Quaternion identity => new Quaternion(Numerics.Quaternion.Identity);
 
 		public static Quaternion Euler(float x, float y, float z) =>
-			new Quaternion(N.Quaternion.CreateFromYawPitchRoll(y * MathF.PI / 180, x * MathF.PI / 180, z * MathF.PI / 180));
+			new Quaternion(Numerics.Quaternion.CreateFromYawPitchRoll(y * MathF.PI / 180, x * MathF.PI / 180, z * MathF.PI / 180));
 
 		public static Quaternion LookRotation(Vector3 forward) =>
-			new Quaternion(N.Quaternion.CreateFromYawPitchRoll(MathF.Atan2(forward.x, forward.z), MathF.Atan2(-forward.y, MathF.Sqrt(forward.x * forward.x + forward.z * forward.z)), 0));
+			new Quaternion(Numerics.Quaternion.CreateFromYawPitchRoll(MathF.Atan2(forward.x, forward.z), MathF.Atan2(-forward.y, MathF.Sqrt(forward.x * forward.x + forward.z * forward.z)), 0));
 
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => new Quaternion(N.Quaternion.Lerp(a.q, b.q, Math.Clamp(t, 0, 1)));
+		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => new Quaternion(Numerics.Quaternion.Lerp(a.value, b.value, Math.Clamp(t, 0, 1)));
 
 		public static Vector3 operator *(Quaternion rotation, Vector3 v)
 		{
-			N.Vector3 r = N.Vector3.Transform(new N.Vector3(v.x, v.y, v.z), rotation.q);
-			return new Vector3(r.X, r.Y, r.Z);
+			Numerics.Vector3 result = Numerics.Vector3.Transform(new Numerics.Vector3(v.x, v.y, v.z), rotation.value);
+			return new Vector3(result.X, result.Y, result.Z);
 		}
 
 		public Vector3 eulerAngles
